@@ -113,26 +113,27 @@ public static class Scenes
 		buyButton.lock_ = carLock;
 		buyButton.start_ = play.gameObject;
 		buyButton.text_total = money;
-		var carArrows = new[] { Button<arrow_cars>("car_next", carWindow), Button<arrow_cars>("car_back", carWindow) };
-		carArrows[1].btn = arrow_cars.Arrow.Back;
+		// A back arrow starts before its next arrow, which hides it; a hidden one would start later.
+		var carArrows = new[] { Button<arrow_cars>("car_back", carWindow), Button<arrow_cars>("car_next", carWindow) };
+		carArrows[0].btn = arrow_cars.Arrow.Back;
 		foreach (var a in carArrows)
 		{
 			(a.lock_g, a.buy_g, a.play_g, a.gui_price, a.gui_cars) = (carLock, buyButton.gameObject, play.gameObject, carPrice, carImage);
 			(a.tex_price, a.tex_cars, a.shop_type) = (Texs("price", 3), Texs("car", 3), "is_car_buyed");
-			(a.gui_next, a.gui_back) = (carArrows[0].guiTexture, carArrows[1].guiTexture);
+			(a.gui_next, a.gui_back) = (carArrows[1].guiTexture, carArrows[0].guiTexture);
 		}
 
 		var trackImage = Image("track_image", trackWindow);
 		var trackNo = Text("track_no", trackWindow);
-		var trackArrows = new[] { Button<arrow_track>("track_next", trackWindow), Button<arrow_track>("track_back", trackWindow) };
-		trackArrows[1].btn = arrow_track.Arrow_track.Back;
+		var trackArrows = new[] { Button<arrow_track>("track_back", trackWindow), Button<arrow_track>("track_next", trackWindow) };
+		trackArrows[0].btn = arrow_track.Arrow_track.Back;
 		var trackLock = Image("track_lock", trackWindow, false).gameObject;
 		var trackPlay = Menu("track_play", Status.Setting, trackWindow);
 		Menu("track_home", Status.home, trackWindow);
 		foreach (var a in trackArrows)
 		{
 			(a.lock_g, a.play_g, a.gui_track, a.tex_track, a.shop_type) = (trackLock, trackPlay.gameObject, trackImage, Texs("track", 3), "unlocklevel");
-			(a.text_trackno, a.gui_next, a.gui_back) = (trackNo, trackArrows[0].guiTexture, trackArrows[1].guiTexture);
+			(a.text_trackno, a.gui_next, a.gui_back) = (trackNo, trackArrows[1].guiTexture, trackArrows[0].guiTexture);
 		}
 
 		var laps = Text("laps", settingWindow);

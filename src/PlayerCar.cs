@@ -63,6 +63,7 @@ using UnityEngine;
 		}
 		// Drag rises with speed: 25 m/s gives drag 0.1.
 		GetComponent<Rigidbody>().drag = GetComponent<Rigidbody>().velocity.magnitude/250;
+		PlayerPrefs.SetInt("speed", Mathf.FloorToInt(GetComponent<Rigidbody>().velocity.magnitude));
 		// Example: a mean front wheel rpm of 400 in ratio 3 gives 1200.
 		EngineRPM = ((FrontLeftWheel.rpm + FrontRightWheel.rpm)/2)*GearRatio[CurrentGear];
 		ShiftGears();

@@ -48,6 +48,7 @@ public class checkpoints : MonoBehaviour {
 		{
 			GameObject.FindGameObjectWithTag("Player").SendMessage("setscore");
 			window_gameovar.active=true;
+			PlayerCa.is_gameover=true;
 		}
 		}
 	}

@@ -106,7 +106,7 @@ public class Positioncheck : MonoBehaviour
  		var t_time = 1;
 		// Rivals ahead finish earlier by growing random gaps (5 to 6 s, then 10 to 12 s, and so
 		// on). Rivals behind finish later by 10 to 20 s times their distance from the player.
-		for(var c= position_holder ;c>=1;c--)
+		for(var c= position_holder-1 ;c>=1;c--)
  		{
  			if(c != position_holder)
 			{

@@ -31,7 +31,7 @@ public class startsetting : MonoBehaviour
 			text_timer.text = "" + (3 - i);
 		}
 		yield return new WaitForSeconds (1);
-		text_timer.text = "G0";
+		text_timer.text = "GO";
 		yield return new WaitForSeconds (0.5f);
 		is_game_start = true;
 		PlayerPrefs.SetInt ("is_game_start", 1);
