@@ -80,7 +80,7 @@ namespace UnityEngine
 		static float Deg(double radians)
 		{
 			double d = Math.Round(radians * 180 / Math.PI, 4);
-			return (float)(d < 0 ? d + 360 : d);
+			return (float)(d < 0 ? d + 360 : Math.Abs(d));
 		}
 
 		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
