@@ -87,7 +87,7 @@ namespace UnityEngine
 		internal bool started;
 
 		public Transform transform => gameObject.transform;
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public string tag => gameObject.tag;
 		public bool CompareTag(string tag) => gameObject.tag == tag;
 		/// <summary>Unity 4's shortcut for its GameObject's active flag.</summary>
 		public bool active { get => gameObject.active; set => gameObject.active = value; }

@@ -6,9 +6,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 	public enum KeyCode { Escape }
-	public enum RuntimePlatform { WindowsPlayer, LinuxPlayer, Android }
+	public enum RuntimePlatform { WindowsPlayer, Android }
 
 	public struct Touch
 	{
