@@ -116,10 +116,11 @@ public static class Scenes
 		// A back arrow starts before its next arrow, which hides it; a hidden one would start later.
 		var carArrows = new[] { Button<arrow_cars>("car_back", carWindow), Button<arrow_cars>("car_next", carWindow) };
 		carArrows[0].btn = arrow_cars.Arrow.Back;
+		var (prices, cars) = (Texs("price", 3), Texs("car", 3));
 		foreach (var a in carArrows)
 		{
 			(a.lock_g, a.buy_g, a.play_g, a.gui_price, a.gui_cars) = (carLock, buyButton.gameObject, play.gameObject, carPrice, carImage);
-			(a.tex_price, a.tex_cars, a.shop_type) = (Texs("price", 3), Texs("car", 3), "is_car_buyed");
+			(a.tex_price, a.tex_cars, a.shop_type) = (prices, cars, "is_car_buyed");
 			(a.gui_next, a.gui_back) = (carArrows[1].guiTexture, carArrows[0].guiTexture);
 		}
 
@@ -130,9 +131,10 @@ public static class Scenes
 		var trackLock = Image("track_lock", trackWindow, false).gameObject;
 		var trackPlay = Menu("track_play", Status.Setting, trackWindow);
 		Menu("track_home", Status.home, trackWindow);
+		var tracks = Texs("track", 3);
 		foreach (var a in trackArrows)
 		{
-			(a.lock_g, a.play_g, a.gui_track, a.tex_track, a.shop_type) = (trackLock, trackPlay.gameObject, trackImage, Texs("track", 3), "unlocklevel");
+			(a.lock_g, a.play_g, a.gui_track, a.tex_track, a.shop_type) = (trackLock, trackPlay.gameObject, trackImage, tracks, "unlocklevel");
 			(a.text_trackno, a.gui_next, a.gui_back) = (trackNo, trackArrows[1].guiTexture, trackArrows[0].guiTexture);
 		}
 
