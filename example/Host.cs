@@ -58,7 +58,7 @@ public static class Host
 			case "get":
 				var (target, member) = Member(w[1], w[2]);
 				if (w[0] == "get")
-					Console.WriteLine(Show(member is FieldInfo f ? f.GetValue(target) : ((PropertyInfo)member).GetValue(target)));
+					Console.WriteLine(Show(Value(target, member)));
 				else if (member is FieldInfo field)
 					field.SetValue(target, Parse(string.Join(" ", w.Skip(3)), field.FieldType));
 				else
@@ -88,16 +88,24 @@ public static class Host
 
 	static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object " + name);
 
-	/// <summary>"Component.member" on the named object; "GameObject.member" reads the object itself.</summary>
+	/// <summary>"Component.member[.member...]" on the named object; "GameObject.member" reads the object itself.</summary>
 	static (object, MemberInfo) Member(string name, string path)
 	{
-		string[] parts = path.Split('.', 2);
+		string[] parts = path.Split('.');
 		GameObject g = Find(name);
 		object target = parts[0] == "GameObject" ? g : g.GetComponent(parts[0]) ?? throw new ArgumentException("no " + parts[0] + " on " + name);
-		MemberInfo member = target.GetType().GetMember(parts[1], BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy)
-			.FirstOrDefault(m => m is FieldInfo || m is PropertyInfo);
+		MemberInfo member = null;
+		foreach (string part in parts.Skip(1))
+		{
+			if (member != null)
+				target = Value(target, member);
+			member = target.GetType().GetMember(part, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy)
+				.FirstOrDefault(m => m is FieldInfo || m is PropertyInfo) ?? throw new ArgumentException("no member " + path);
+		}
 		return (target, member ?? throw new ArgumentException("no member " + path));
 	}
+
+	static object Value(object target, MemberInfo member) => member is FieldInfo f ? f.GetValue(target) : ((PropertyInfo)member).GetValue(target);
 
 	static object Parse(string text, Type type)
 	{

@@ -215,7 +215,7 @@ public static class Scenes
 			(b.btn, b.currentlevel, b.window_Pause, b.is_gameover) = (btn, number, pauseWindow, parent == gameover);
 		}
 		Make("AdmobVNTISInterstitialObject").AddComponent<AdmobVNTISInterstitial>();
-		Make("Main Camera", y: 5, z: -10).AddComponent<camera>().followObj = player.transform;
+		Make("MainCamera", y: 5, z: -10).AddComponent<camera>().followObj = player.transform;
 		var waypoints = Make("waypoints");
 		waypoints.AddComponent<DrawWaypointGizmos_Script>();
 		for (int i = 1; i <= 4; i++)
@@ -248,7 +248,7 @@ public static class Scenes
 		(hud.guit_Time, hud.guit_speed) = (Text("time"), Text("speed"));
 		Make("reset_zone", x: 20).AddComponent<Collider>().gameObject.AddComponent<SceneReset>();
 		Make("ai_car", tag: "AI", x: 20).AddComponent<Collider>();
-		var view = Make("Main Camera", y: 5, z: -10);
+		var view = Make("MainCamera", y: 5, z: -10);
 		view.AddComponent<camera>().followObj = car.transform;
 		var check = view.AddComponent<checkrotation>();
 		(check.Reference, check.Target) = (car.transform, park.transform);

@@ -74,7 +74,7 @@ public class FreeDriveTests : Scene
 	public void CameraTurnsToTheCarAndTheFrontCheckPrints()
 	{
 		Run("load parking", "set Car Transform.position 10,5,-10", "wait 0.02");
-		Assert.Equal("(0.0, 90.0, 0.0)", Obj("Main Camera").transform.eulerAngles.ToString());
+		Assert.Equal("(0.0, 90.0, 0.0)", Obj("MainCamera").transform.eulerAngles.ToString());
 		Assert.Contains("front   =  40", Log);
 	}
 
