@@ -14,7 +14,7 @@ using UnityEngine;
 
 	// Use this for initialization
 	public virtual void Start () {
-	
+		Timer = 0;
 	}
 	
 	// Update is called once per frame

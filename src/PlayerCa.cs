@@ -233,7 +233,7 @@ public class PlayerCa : MonoBehaviour
          }
 		
          //pause button
-		if (Input.GetKeyDown (KeyCode.Escape))
+		if (Input.GetKeyDown (KeyCode.Escape) && !is_gameover)
         {
 			window_Pause.active = true;
 			// A time scale of zero freezes physics and timers until the pause window restores it.

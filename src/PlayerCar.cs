@@ -72,8 +72,11 @@ using UnityEngine;
 		if(GetComponent<AudioSource>().pitch > 2.0f)
 		GetComponent<AudioSource>().pitch = 2f;
 		//steel wheels.
+		if(Input.touchCount == 0)
+		{
 		FrontLeftWheel.motorTorque =  (EngineTorque/GearRatio[CurrentGear]) * Input.GetAxis("Vertical") ;
 		FrontRightWheel.motorTorque =  (EngineTorque/GearRatio[CurrentGear]) * Input.GetAxis("Vertical") ;		
+		}
 		FrontLeftWheel.steerAngle = 350 * Input.GetAxis("Horizontal");
 		FrontRightWheel.steerAngle = 350 * Input.GetAxis("Horizontal");
 		dir.x = Input.acceleration.x * AccelerateVal * Time.deltaTime/2;

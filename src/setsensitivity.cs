@@ -43,7 +43,7 @@ public class setsensitivity : MonoBehaviour {
 	print("position  = "+percentage);
 		xpoint=(percentage*total_width)/100;
 		
-		bar.pixelInset=new Rect((xpoint+(Screen.width/1.6393f)-Screen.width/80),Screen.height/2.8225f,Screen.width/36.3636f,Screen.height/14.1176f);
+		bar.pixelInset=new Rect((xpoint+(Screen.width/1.6393f)-Screen.width/80),Screen.height/2.7428f,Screen.width/36.3636f,Screen.height/14.1176f);
 		// The cast to int truncates, so 49.9 is saved as 49.
 		PlayerPrefs.SetInt("accelrometer",(int)percentage);
 		

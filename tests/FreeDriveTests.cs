@@ -9,6 +9,8 @@ public class FreeDriveTests : Scene
 	{
 		Run("load parking", "axis Vertical 1", "wait 0.1");
 		Assert.Equal(600 / 4.31f, Get<WheelCollider>("Car_wheel_fl").motorTorque);
+		Run("axis Vertical 0", "touch 900 300 Began");
+		Assert.Equal(600 / 4.31f * 1.5f, Get<WheelCollider>("Car_wheel_fl").motorTorque);
 		Run("hit Car hurdle");
 		Assert.True(Live("game_over") && !Live("level_complete"));
 		Assert.Equal((0f, false), (Time.timeScale, Get<AudioSource>("Car").isPlaying));
@@ -22,6 +24,8 @@ public class FreeDriveTests : Scene
 		Run("load parking", "set Car Rigidbody.velocity 3,0,4", "wait 1");
 		Assert.Equal(("00:01", "5"), (Text("time"), Text("speed")));
 		Run("hit Car park", "wait 2");
+		Assert.Equal("00:01", Text("time"));
+		Run("load parking", "wait 1");
 		Assert.Equal("00:01", Text("time"));
 	}
 

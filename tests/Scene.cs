@@ -17,7 +17,6 @@ public abstract class Scene
 	{
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
-		GameTimer.Timer = 0;
 		Engine.quit = false;
 		Application.platform = RuntimePlatform.WindowsPlayer;
 		Input.axes.Clear();
