@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class arrow_cars : MonoBehaviour
 {
+	/// <summary>
+	/// Two menu arrow directions, forward and backward, for stepping through choices.
+	/// </summary>
 	public enum Arrow
 	{
 		Next,

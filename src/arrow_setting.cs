@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class arrow_setting : MonoBehaviour
 {
+	/// <summary>
+	/// Arrow actions that step the lap count or difficulty forward or back.
+	/// </summary>
 	public enum Arrow_setting 
 	{
 		next_laps,

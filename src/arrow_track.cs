@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class arrow_track : MonoBehaviour
 {
+	/// <summary>
+	/// Next and back arrow actions, as a separate type from Arrow.
+	/// </summary>
 	public enum Arrow_track
 	{
 		Next,
