@@ -27,13 +27,11 @@ public class CarCheckpoint : MonoBehaviour
 		currentLap = 0;
 		currentCheckpoint = 0;
 		
-		float c;
 		Color tempColor;
 		foreach (Transform child in checkPointArray) 
 		{
-			c = 0.2f;
 			tempColor = child.renderer.material.color;
-			tempColor.a = c;
+			tempColor.a = 0.2f;
 			
 			 child.renderer.material.color =tempColor;
 			
@@ -41,9 +39,8 @@ public class CarCheckpoint : MonoBehaviour
 	
 		// All checkpoints are faded to alpha 0.2, then only the first is raised to 0.8 to mark the
 		// next target.
-		c = 0.8f;
 		tempColor = checkPointArray[0].renderer.material.color;
-		tempColor.a = c;
+		tempColor.a = 0.8f;
 			
 		checkPointArray[0].renderer.material.color =tempColor;
 	

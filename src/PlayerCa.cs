@@ -60,13 +60,12 @@ public class PlayerCa : MonoBehaviour
 		Timer = 0;
 		is_gameover = false;
 		
-		var Vec2 =rigidbody.centerOfMass;
-		var Vec1 = -1.5f;
+		var centerOfMass =rigidbody.centerOfMass;
 				
 		// Forcing the centre of mass to y = -1.5 keeps the car from rolling over in corners; the
 		// other axes keep their computed values.
-		Vec2.y = Vec1;
-		rigidbody.centerOfMass = Vec2;
+		centerOfMass.y = -1.5f;
+		rigidbody.centerOfMass = centerOfMass;
 		
 		
 		
@@ -248,34 +247,34 @@ public class PlayerCa : MonoBehaviour
 	 /// </summary>
 	 public virtual void ShiftGears()
      {
-             int tempo;
+             int AppropriateGear;
         
              if ( EngineRPM >= MaxEngineRPM )
              {
-                 tempo = CurrentGear;
+                 AppropriateGear = CurrentGear;
  
                  for (int i=0; i < GearRatio.Length; i++){
                      if(FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM ){
-                         tempo = i;
+                         AppropriateGear = i;
                          break;
                      }
                  }
                  
-                 CurrentGear = tempo;
+                 CurrentGear = AppropriateGear;
              }
  
  
              if ( EngineRPM <= MinEngineRPM )
              {
-                     tempo = CurrentGear;
+                     AppropriateGear = CurrentGear;
  
                      for (int i = ( GearRatio.Length  - 1 ); i >= 0 ; i--){
                          if(FrontLeftWheel.rpm * GearRatio[i] > MinEngineRPM ){
-                             tempo = i;
+                             AppropriateGear = i;
                              break;
                          }
                      }
-                     CurrentGear = tempo;
+                     CurrentGear = AppropriateGear;
              }
      }
 

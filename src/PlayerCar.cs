@@ -26,7 +26,7 @@ using UnityEngine;
 	public float value1;
 	public virtual void Start () {
 		//Change the Center of Mass.
-		Vector3 s =  GetComponent<Rigidbody>().centerOfMass; s.y = -1.5f;  GetComponent<Rigidbody>().centerOfMass =s;
+		Vector3 centerOfMass =  GetComponent<Rigidbody>().centerOfMass; centerOfMass.y = -1.5f;  GetComponent<Rigidbody>().centerOfMass =centerOfMass;
 		//set time scale value is 1.
 		Time.timeScale = 1;
 		//Play sound.
@@ -92,33 +92,33 @@ using UnityEngine;
 	/// </summary>
 	public virtual void ShiftGears () {
 		if(EngineRPM >= MaxEngineRPM)
-		{var AppropiateGear = CurrentGear;
+		{var AppropriateGear = CurrentGear;
 			
 			for(var i=0;i<GearRatio.Length;i++)
 			{
 				if(FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM)
 				{
-					AppropiateGear = i;
+					AppropriateGear = i;
 					break;
 				}
 			}
 			
-			CurrentGear = AppropiateGear;
+			CurrentGear = AppropriateGear;
 		}
 		
 		if(EngineRPM <=MinEngineRPM)
-		{var AppropiateGear = CurrentGear;
+		{var AppropriateGear = CurrentGear;
 			
 			for(var j=GearRatio.Length-1;j>=0;j--)
 			{
 				if(FrontLeftWheel.rpm * GearRatio[j] > MinEngineRPM)
 				{
-					AppropiateGear = j;
+					AppropriateGear = j;
 					break;
 				}
 			}
 			
-			CurrentGear = AppropiateGear;
+			CurrentGear = AppropriateGear;
 		}
 	}
 	public virtual void OnCollisionEnter (Collision col) {

@@ -58,18 +58,18 @@ public class Positioncheck : MonoBehaviour
  		var p_enemy = 0;
 		// Draws a random order of the first four rival names by rerolling duplicates. The fifth
 		// name is never chosen.
-		int[] rand1 = new int[] { Random.Range(0,4),Random.Range(0,4),Random.Range(0,4),Random.Range(0,4),0};
-		while(rand1[0] == rand1[1])
+		int[] enemy_order = new int[] { Random.Range(0,4),Random.Range(0,4),Random.Range(0,4),Random.Range(0,4),0};
+		while(enemy_order[0] == enemy_order[1])
 		{
-			rand1[1] = Random.Range(0,4);
+			enemy_order[1] = Random.Range(0,4);
 		}
-		while(rand1[2]==rand1[0] || rand1[2] == rand1[1])
+		while(enemy_order[2]==enemy_order[0] || enemy_order[2] == enemy_order[1])
 		{
-			rand1[2] = Random.Range(0,4);
+			enemy_order[2] = Random.Range(0,4);
 		}
-		while(rand1[3]==rand1[0] || rand1[3] == rand1[1] || rand1[3] ==rand1[2])
+		while(enemy_order[3]==enemy_order[0] || enemy_order[3] == enemy_order[1] || enemy_order[3] ==enemy_order[2])
 		{
-			rand1[3] = Random.Range(0,4);
+			enemy_order[3] = Random.Range(0,4);
 		}
 		
 		var plyer_name = new string[] {"" ,"" ,"" ,"" ,"" };
@@ -83,11 +83,11 @@ public class Positioncheck : MonoBehaviour
 		{
 			 if(g != position_holder )
 			 {
-			 	Debug.Log(name_enemy[rand1[p_enemy]]);
+			 	Debug.Log(name_enemy[enemy_order[p_enemy]]);
 			 	Debug.Log("lenth =  "+plyer_name.Length);
-			 	Debug.Log("rand1[p_enemy] =  "+rand1[p_enemy] );
+			 	Debug.Log("enemy_order[p_enemy] =  "+enemy_order[p_enemy] );
 			 	Debug.Log("p_enemy =  "+p_enemy );
-			 	plyer_name[s_no] = name_enemy[rand1[p_enemy]];		
+			 	plyer_name[s_no] = name_enemy[enemy_order[p_enemy]];		
 				p_enemy++;
 				s_no++;
 			 }else
@@ -99,8 +99,8 @@ public class Positioncheck : MonoBehaviour
 		 }
  		
  		
- 		var mu_time = new int[] {0,0,0,0,0,0,0};
- 		mu_time[position_holder -1] = (int) PlayerCa.Timer;
+ 		var place_time = new int[] {0,0,0,0,0,0,0};
+ 		place_time[position_holder -1] = (int) PlayerCa.Timer;
  		doller_string[position_holder -1 ] = doller[position_holder -1]+"$";
  		
  		var t_time = 1;
@@ -110,7 +110,7 @@ public class Positioncheck : MonoBehaviour
  		{
  			if(c != position_holder)
 			{
-				mu_time[c -1] = (int) (PlayerCa.Timer - Random.Range(t_time*5,t_time*6));
+				place_time[c -1] = (int) (PlayerCa.Timer - Random.Range(t_time*5,t_time*6));
 			}
 			t_time ++;
  		}
@@ -119,20 +119,20 @@ public class Positioncheck : MonoBehaviour
  		for(var c= position_holder + 1;c<=5;c++)
  		{
  			if(c != position_holder)
-				mu_time[c -1] = (int) (PlayerCa.Timer + Random.Range(t_time*10,t_time*20));
+				place_time[c -1] = (int) (PlayerCa.Timer + Random.Range(t_time*10,t_time*20));
 			t_time ++;
  		}
  		
  		// Prize money for the place is added to the saved total; first place gives 1000.
- 		var sum1 = PlayerPrefs.GetInt("total_doller");
- 		sum1 += doller[position_holder - 1];
- 		PlayerPrefs.SetInt ("total_doller", sum1);
+ 		var total_doller = PlayerPrefs.GetInt("total_doller");
+ 		total_doller += doller[position_holder - 1];
+ 		PlayerPrefs.SetInt ("total_doller", total_doller);
  			 
  		for(var h =0;h<5;h++)
  		{
  			Text_name[h].text = ""+(h+1) +"  "+plyer_name[h];
- 			var s = mu_time[h] % 60;
-			var min = (mu_time[h]/60);
+ 			var s = place_time[h] % 60;
+			var min = (place_time[h]/60);
 			Text_time[h].text = string.Format("{0:00}:{1:00}", min, s)+"    "+doller_string[h];
  		}
  		

@@ -30,13 +30,13 @@ public class enemy_car : MonoBehaviour {
 	centerOfMass.y=-1f;
 	rigidbody.centerOfMass=centerOfMass;
 	
-	int abc=0;
+	int waited=0;
 	// Waits start_no + 4 seconds, so rivals with higher start_no leave later; start_no 0 waits 4
 	// s.
-	while(abc<=start_no+3)
+	while(waited<=start_no+3)
 	{
 		yield return new WaitForSeconds(1);	
-		abc++;
+		waited++;
 	}
 	is_car_start=true;
 	PlayerPrefs.SetInt("is_car_start",1);
