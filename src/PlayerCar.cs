@@ -8,10 +8,9 @@
 using UnityEngine;
 [System.Serializable]public class PlayerCar : MonoBehaviour {
 	public WheelCollider FrontLeftWheel,FrontRightWheel,RearRightWheel,RearLeftWheel;
-	//begin value forualtion =0.
 	public float[] GearRatio;
 	public int CurrentGear;
-	//frequently of the engine
+	//torque of the engine
 	public float  EngineTorque = 600.0f;
 	public float MaxEngineRPM = 3000.0f,MinEngineRPM = 1000.0f;
 	private float EngineRPM;
@@ -67,11 +66,11 @@ using UnityEngine;
 		// Example: a mean front wheel rpm of 400 in ratio 3 gives 1200.
 		EngineRPM = ((FrontLeftWheel.rpm + FrontRightWheel.rpm)/2)*GearRatio[CurrentGear];
 		ShiftGears();
-		//Engine frequently (pitch) of the car.
+		//Engine frequency (pitch) of the car.
 		GetComponent<AudioSource>().pitch = Mathf.Abs(EngineRPM/MaxEngineRPM) + 1.0f;
 		if(GetComponent<AudioSource>().pitch > 2.0f)
 		GetComponent<AudioSource>().pitch = 2f;
-		//steel wheels.
+		//steer wheels.
 		if(Input.touchCount == 0)
 		{
 		FrontLeftWheel.motorTorque =  (EngineTorque/GearRatio[CurrentGear]) * Input.GetAxis("Vertical") ;
